@@ -49,6 +49,13 @@ public unsafe partial class AtInv {
             Module1.set_cpint(id, mother, trcX, trcY, trcZ, w, h, contact);
     }
 
+    // 起動、ループは裏のスレッドで
+    static void startThreads()
+    {
+        Module1.loaded_obj = 1;
+        new Thread(Module1.smt_loop) { IsBackground = true }.Start();
+    }
+
     // 後始末
     public static void endThreads()
     {
