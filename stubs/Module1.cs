@@ -6,7 +6,7 @@ public static unsafe class Module1
     public static int loaded_obj, flg_readSV, dev_face, dev_front;
     public static bool useRPU;
 
-    //手のx,y,zはバイト524から
+    //手のx,y,zは131から
     static float* model = (float*)NativeMemory.AllocZeroed(536);
 
     public static float* ivk_model(int id)

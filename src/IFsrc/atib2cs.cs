@@ -93,9 +93,9 @@ public unsafe partial class AtInv {
             float t, h, b;
             int a;
             Module1.flg_readSV = 0;
-            t = (float)(*(float*)((long)Module1.ivk_model(0) + 524) + x * 0.001);
-            h = (float)(*(float*)((long)Module1.ivk_model(0) + 528) + y * 0.001);
-            b = (float)(*(float*)((long)Module1.ivk_model(0) + 532) + z * 0.001);
+            t = (float)(Module1.ivk_model(0)[131] + x * 0.001);
+            h = (float)(Module1.ivk_model(0)[132] + y * 0.001);
+            b = (float)(Module1.ivk_model(0)[133] + z * 0.001);
             a = 0;
             if          (n == 0)
             {//release
