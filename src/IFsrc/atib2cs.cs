@@ -46,7 +46,7 @@ public unsafe partial class AtInv {
 
     public static void setCpoint(int id, int mother, double trcX, double trcY, double trcZ, double w, double h, [MarshalAs(UnmanagedType.U1)] bool contact)
     {
-            Module1.set_cpint(id, mother, trcX, trcY, trcZ, w, h, contact);
+        Module1.set_cpint(id, mother, trcX, trcY, trcZ, w, h, contact);
     }
 
     // 起動、ループは裏のスレッドで
@@ -97,7 +97,7 @@ public unsafe partial class AtInv {
             h = (float)(Module1.ivk_model(0)[132] + y * 0.001);
             b = (float)(Module1.ivk_model(0)[133] + z * 0.001);
             a = 0;
-            if          (n == 0)
+            if (n == 0)
             {//release
                 a = 1;
             }
